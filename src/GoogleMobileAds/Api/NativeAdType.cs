@@ -1,0 +1,13 @@
+namespace GoogleMobileAds.Api
+{
+	/// <summary>
+	/// Specifies the native ad format.
+	/// </summary>
+	public enum NativeAdType
+	{
+		/// <summary>
+		/// Native custom template ad type.
+		/// </summary>
+		CustomTemplate
+	}
+}
