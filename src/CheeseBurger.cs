@@ -18,10 +18,6 @@ public class CheeseBurger : MonoBehaviour
     private int ketikan;
     void Start()
     {
-        if(PlayerPrefs.GetInt("noAdsEnable") == 1)
-        {
-            IAPManager.Instance.endAds();
-        }
         tools[1].GetComponent<Button>().interactable = false;
         tools[2].GetComponent<Button>().interactable = false;
         tools[3].GetComponent<Button>().interactable = false;
@@ -43,6 +39,11 @@ public class CheeseBurger : MonoBehaviour
         tools[21].GetComponent<Button>().interactable = false;
         tools[22].GetComponent<Button>().interactable = false;
         tools[25].GetComponent<Button>().interactable = false;
+        // After the locks, so the add-ons that endAds opens stay open.
+        if(PlayerPrefs.GetInt("noAdsEnable") == 1)
+        {
+            IAPManager.Instance.endAds();
+        }
     }
 
     // Update is called once per frame

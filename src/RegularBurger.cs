@@ -20,9 +20,6 @@ public class RegularBurger : MonoBehaviour {
 	void Start () {
 		// Tools left out here (0, 5, 10 and from 23 on) keep their scene state; 5, 10, 16, 23 and
 		// 24 are driven by SetActive instead.
-		if(PlayerPrefs.GetInt("noAdsEnable") == 1){
-			IAPManager.Instance.endAds();
-		}
 		tools[1].GetComponent<Button>().interactable = false;
 		tools[2].GetComponent<Button>().interactable = false;
 		tools[3].GetComponent<Button>().interactable = false;
@@ -43,6 +40,10 @@ public class RegularBurger : MonoBehaviour {
 		tools[20].GetComponent<Button>().interactable = false;
 		tools[21].GetComponent<Button>().interactable = false;
 		tools[22].GetComponent<Button>().interactable = false;
+		// After the locks, so the add-ons that endAds opens stay open.
+		if(PlayerPrefs.GetInt("noAdsEnable") == 1){
+			IAPManager.Instance.endAds();
+		}
 	}
 	// Update is called once per frame
 	void Update () {
