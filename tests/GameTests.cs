@@ -178,9 +178,13 @@ public class GameTests : IDisposable
         Assert.Contains("hidden unlockLime", text);
         Assert.True(ButtonOf("drink2").interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("mnum2"));
+        // ShowAd after a watch-video button has no object to reward: the video plays, nothing unlocks.
+        var ads = Object.FindObjectsOfType<UnityAds>(false).Single();
+        ads.ShowAd();
+        Assert.False(ButtonOf("fries1").interactable);
 
         Play("pizza", "tap american");
-        var ads = Object.FindObjectsOfType<UnityAds>(false).Single();
+        ads = Object.FindObjectsOfType<UnityAds>(false).Single();
         ads.ShowRewardedAd(Camera.main.gameObject);
         Assert.False(ButtonOf("fries1").interactable);
         ads.ShowAd();
