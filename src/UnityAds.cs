@@ -76,11 +76,12 @@ public class UnityAds : MonoBehaviour
 		{
 		case ShowResult.Finished:
 			Debug.Log("Ad Finished. Rewarding player...");
-			if (tempObj != null && tempObj.GetComponent<AmericanFavorite> ()) {
+			if (tempObj == null) {
+			} else if (tempObj.GetComponent<AmericanFavorite> ()) {
 				tempObj.GetComponent<AmericanFavorite> ().unlockFries1 ();
-			} else if(tempObj != null && tempObj.GetComponent<AmericanFavorite> ()){
+			} else if(tempObj.GetComponent<AmericanFavorite> ()){
 				tempObj.GetComponent<AmericanFavorite> ().unlockFries2 ();
-			} else if(tempObj != null && tempObj.GetComponent<AmericanFavorite> ()){
+			} else if(tempObj.GetComponent<AmericanFavorite> ()){
 				tempObj.GetComponent<AmericanFavorite> ().unlockFries3 ();
 			}
 			print ("yeay dapet coin ");
