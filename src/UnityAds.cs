@@ -17,13 +17,13 @@ public class UnityAds : MonoBehaviour
 	/// The two entry points each keep exactly one target and null the other, so HandleShowResult
 	/// takes the right branch.
 	/// </summary>
-	public void ShowRewardedAd(GameObject id){
-		tempObj = id;
+	public void ShowRewardedAd(GameObject target){
+		tempObj = target;
 		tempBtn = null;
 		ShowRewardedVideo ();
 	}
-	public void ShowRewardedAdGoBtn(UnityEngine.UI.Button id){
-		tempBtn = id;
+	public void ShowRewardedAdGoBtn(UnityEngine.UI.Button button){
+		tempBtn = button;
 		tempObj = null;
 		ShowRewardedVideo ();
 	}
