@@ -8,9 +8,9 @@ namespace Assets.SimpleAndroidNotifications
     {
         public static int SendCustom(NotificationParams notificationParams)
         {
-            var p = notificationParams;
-            Console.WriteLine($"notification {p.Id} in {p.Delay}: {p.Title}: {p.Message}");
-            return p.Id;
+            Console.WriteLine($"notification {notificationParams.Id} in {notificationParams.Delay}: "
+                + $"{notificationParams.Title}: {notificationParams.Message}");
+            return notificationParams.Id;
         }
     }
 }
